@@ -259,7 +259,7 @@ namespace AutoRecorder.Tests
             Open(Here());
             string old = File.ReadAllText(mainForm.fileSettings);
             int step = 0;
-            bool stayedOpen = false;
+            bool refused = false, reopened = false;
             Answer(open =>
             {
                 var dialog = open as settForm;
@@ -282,7 +282,7 @@ namespace AutoRecorder.Tests
                 }
                 else if (step == 2 && dialog != null)
                 {
-                    stayedOpen = File.ReadAllText(mainForm.fileSettings) == old && !File.Exists(mainForm.fileSettings + ".bak");
+                    refused = File.ReadAllText(mainForm.fileSettings) == old && !File.Exists(mainForm.fileSettings + ".bak");
                     grid.Rows[0].Cells[0].Value = "10:00:00";
                     grid.Rows.Add("11:30:00", settForm.actions[2]);
                     step = 3;
@@ -290,7 +290,7 @@ namespace AutoRecorder.Tests
                 }
                 else if (step == 4 && dialog != null)
                 {
-                    stayedOpen = stayedOpen && field("umdText").Text == "1CAM7,1CAM8" && grid.Rows.Count == 3;
+                    reopened = field("umdText").Text == "1CAM7,1CAM8" && grid.Rows.Count == 3;
                     step = 5;
                     dialog.Close();
                 }
@@ -301,7 +301,8 @@ namespace AutoRecorder.Tests
             Find<Button>("settButton").PerformClick();
 
             Assert.Equal(5, step);
-            Assert.True(stayedOpen);
+            Assert.True(refused);
+            Assert.True(reopened);
             var saved = new settings().Load(mainForm.fileSettings);
             Assert.Equal("1CAM7,1CAM8", saved.umd);
             Assert.Equal(500, saved.deltaIn);
