@@ -16,7 +16,7 @@ namespace AutoRecorder
         private static int SearchBytes(byte[] haystack, byte[] needle)
         {
             // Naive byte-wise scan returning the first match offset, or -1; an empty needle
-            // matches at 0, so an empty marker from the split matches every message.
+            // matches at 0, so the split drops empty markers.
             for (int i, x = 0; x <= haystack.Length - needle.Length; x++)
             {
                 for (i = 0; i < needle.Length; i++)
@@ -43,22 +43,28 @@ namespace AutoRecorder
         }
         private static void recv(IAsyncResult res)
         {
-            IPEndPoint RemoteIpEndPoint = new IPEndPoint(IPAddress.Any, 0);
-            Byte[] encrypt = Client.EndReceive(res, ref RemoteIpEndPoint);
-            string[] umd_split = Sett.getSettings.umd.Split(',');
-            foreach (string s in umd_split)
-                if (SearchBytes(encrypt, Encoding.ASCII.GetBytes(s)) != -1)
-                {
-                    // Only the first matching marker in list order is recorded, with its leading
-                    // '1' characters stripped.
-                    mainForm.packet = s.TrimStart('1');
-                    if (!mainForm.manMode)
-                        mainForm.cut();
-                    break;
-                }
-            Log.addSting(Encoding.ASCII.GetString(encrypt), 3);
-            // Re-arming the receive here keeps listening continuous; if EndReceive or the marker
-            // loop throws first, this call is skipped and no further messages are received.
+            try
+            {
+                IPEndPoint RemoteIpEndPoint = new IPEndPoint(IPAddress.Any, 0);
+                Byte[] encrypt = Client.EndReceive(res, ref RemoteIpEndPoint);
+                string[] umd_split = Sett.getSettings.umd.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                foreach (string s in umd_split)
+                    if (SearchBytes(encrypt, Encoding.ASCII.GetBytes(s)) != -1)
+                    {
+                        // Only the first matching marker in list order is recorded, with its leading
+                        // '1' characters stripped.
+                        mainForm.packet = s.TrimStart('1');
+                        if (!mainForm.manMode)
+                            mainForm.cut();
+                        break;
+                    }
+                Log.addSting(Encoding.ASCII.GetString(encrypt), 3);
+            }
+            catch (Exception ex)
+            {
+                Log.addSting(ex.ToString(), 2);
+            }
+            // Re-arming the receive here keeps listening continuous, also after a failed receive.
             Client.BeginReceive(recv, null);
         }
     }

@@ -135,7 +135,7 @@ namespace AutoRecorder
         /// <summary>
         /// Takes the path without extension and appends ".mp4". With -sexagesimal ffprobe prints
         /// H:MM:SS.ffffff; cutting at the last '.' leaves H:MM:SS, e.g. "0:01:23.456000" becomes
-        /// "0:01:23". Output without a '.' makes Substring throw, and the result is "00:00:00".
+        /// "0:01:23". Output without a '.' makes Substring throw, and the result is null.
         /// </summary>
         static string GetVideoDuration(string file)
         {
@@ -152,6 +152,8 @@ namespace AutoRecorder
                 prc.StartInfo = startInfo;
                 prc.Start();
                 string output = prc.StandardOutput.ReadToEnd().Replace("\r\n", "");
+                prc.WaitForExit();
+                prc.Dispose();
                 output = output.Substring(0, output.LastIndexOf("."));
 
                 return output;
@@ -161,7 +163,7 @@ namespace AutoRecorder
                 string str = "Не удалось определить длительность файла " + fileName + ".mp4";                
                 Log.addSting(str, 2);
 
-                return "00:00:00";
+                return null;
             }
         }
 
@@ -246,7 +248,9 @@ namespace AutoRecorder
             }
             if (cutNumber == 0) start = TimeSpan.Parse("0");
             else start = next + delta_start;
-            next = TimeSpan.Parse(GetVideoDuration(Sett.getSettings.pathREC + "\\" + fileName)) + delta_end;
+            string duration = GetVideoDuration(Sett.getSettings.pathREC + "\\" + fileName);
+            if (duration == null) return;
+            next = TimeSpan.Parse(duration) + delta_end;
             cutNumber++;
             if (Sett.getSettings.debonceTime != 0) debounceCut();
             // Clips are numbered from 1 and stream-copied without re-encoding.
@@ -291,12 +295,12 @@ namespace AutoRecorder
                 if ((hms2-hms1) < 0) totalSeconds[i] = hms1-hms2;
                 else totalSeconds[i] = 86400; //24 часа в секундах            
                 index = Array.IndexOf(totalSeconds, totalSeconds.Min());
-                // Fires only when the current second equals the entry exactly. Nothing happens
-                // unless OK is pressed within the 5000 ms before the box closes itself.
+                // Fires only when the current second equals the entry exactly. The action runs on
+                // OK or when the box closes itself after 5000 ms, and not on Cancel.
                 if (hms1 == hms2)
                 {
                     debounceSched();
-                    DialogResult diaRes = AutoClosingMessageBox.Show("Автоматический " + Sett.getSettings.action[i] + " через 5 сек.",Log.log_header[4],5000,MessageBoxButtons.OKCancel,DialogResult.None);
+                    DialogResult diaRes = AutoClosingMessageBox.Show("Автоматический " + Sett.getSettings.action[i] + " через 5 сек.",Log.log_header[4],5000,MessageBoxButtons.OKCancel,DialogResult.OK);
                     if (diaRes == DialogResult.OK)
                     {
                         // Actions are matched by position in settForm.actions: 0 starts, 1 stops,
@@ -318,8 +322,8 @@ namespace AutoRecorder
             {
                 try
                 {
-                    // This shows the ffmpeg64 CPU time, not wall-clock time.
-                    time.Text = Process.GetProcessById(rID).TotalProcessorTime.ToString(@"hh\:mm\:ss\:ff");
+                    // This shows the time since ffmpeg64 started.
+                    time.Text = (DateTime.Now - Process.GetProcessById(rID).StartTime).ToString(@"hh\:mm\:ss\:ff");
                 }
                 catch { };
                 time.ForeColor = Color.Red;

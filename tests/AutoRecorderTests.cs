@@ -26,6 +26,8 @@ namespace AutoRecorder.Tests
             Directory.CreateDirectory(dir);
             Environment.CurrentDirectory = dir;
             mainForm.manMode = false;
+            // A start without settings.xml writes the settings in memory, so each test starts from the defaults.
+            Sett.getSettings = new settings();
         }
 
         public void Dispose()
@@ -239,8 +241,16 @@ namespace AutoRecorder.Tests
             string name = Recording();
             Assert.True(Pump(() => Duration(Path.Combine(dir, name + ".mp4")) >= 2));
 
-            using (var mixer = new UdpClient())
+            using (var mixer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {
+                // A port unreachable reply fails the pending receive: it is logged and listening goes on.
+                var client = (UdpClient)typeof(mainForm).Assembly.GetType("AutoRecorder.UDP").GetField("Client").GetValue(null);
+                int closed;
+                using (var gone = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0))) closed = ((IPEndPoint)gone.Client.LocalEndPoint).Port;
+                client.Connect(IPAddress.Loopback, closed);
+                client.Send(new byte[1], 1);
+                Assert.True(Pump(() => Log.Contains("[ERRORS] System.Net.Sockets.SocketException")));
+                client.Connect((IPEndPoint)mixer.Client.LocalEndPoint);
                 byte[] tally = Encoding.ASCII.GetBytes("\u0081\u00031CAM2           ");
                 mixer.Send(tally, tally.Length, "127.0.0.1", s.udpPort);
                 var label = Find<Label>("tslValue");
@@ -313,11 +323,11 @@ namespace AutoRecorder.Tests
         }
 
         [Fact]
-        public void ScheduleRunsAnsweredPromptAndDropsUnansweredOne()
+        public void ScheduleRunsUnansweredPromptAndDropsCancelledOne()
         {
             var s = Here();
             s.schedulEnable = true;
-            s.time = new[] { 4, 7 }.Select(n => DateTime.Now.AddSeconds(n).ToString("HH:mm:ss")).ToList();
+            s.time = new[] { 4, 12 }.Select(n => DateTime.Now.AddSeconds(n).ToString("HH:mm:ss")).ToList();
             s.action = new[] { settForm.actions[0], settForm.actions[1] }.ToList();
             Open(s);
             var prompts = new System.Collections.Generic.List<string>();
@@ -326,7 +336,7 @@ namespace AutoRecorder.Tests
                 string text = box.Controls.OfType<Label>().Single().Text;
                 if (box.Text != "[aSCHED] " || prompts.Contains(text)) return;
                 prompts.Add(text);
-                if (text.Contains(settForm.actions[0])) ((Button)box.AcceptButton).PerformClick();
+                if (text.Contains(settForm.actions[1])) box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.Cancel).PerformClick();
             });
             Assert.True(Pump(() => Find<Label>("time").Text.StartsWith("00:00:0") && Find<Label>("time").Text != "00:00:00:00"));
 
