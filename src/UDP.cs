@@ -46,10 +46,10 @@ namespace AutoRecorder
             try
             {
                 IPEndPoint RemoteIpEndPoint = new IPEndPoint(IPAddress.Any, 0);
-                Byte[] encrypt = Client.EndReceive(res, ref RemoteIpEndPoint);
+                Byte[] received = Client.EndReceive(res, ref RemoteIpEndPoint);
                 string[] umd_split = Sett.getSettings.umd.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string s in umd_split)
-                    if (SearchBytes(encrypt, Encoding.ASCII.GetBytes(s)) != -1)
+                    if (SearchBytes(received, Encoding.ASCII.GetBytes(s)) != -1)
                     {
                         // Only the first matching marker in list order is recorded, with its leading
                         // '1' characters stripped.
@@ -58,7 +58,7 @@ namespace AutoRecorder
                             mainForm.cut();
                         break;
                     }
-                Log.addSting(Encoding.ASCII.GetString(encrypt), 3);
+                Log.addSting(Encoding.ASCII.GetString(received), 3);
             }
             catch (Exception ex)
             {

@@ -86,7 +86,7 @@ namespace AutoRecorder
                 manModeButton.Enabled = false;
             }
         }
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void mainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             foreach (var process in Process.GetProcessesByName("ffmpeg64"))
             {
