@@ -34,8 +34,8 @@ namespace AutoRecorder
         /// <summary>
         /// next holds the end of the latest clip, and the following clip starts there.
         /// </summary>
-        static TimeSpan start = TimeSpan.Parse("0");
-        static TimeSpan next = TimeSpan.Parse("0");
+        static TimeSpan start = TimeSpan.Zero;
+        static TimeSpan next = TimeSpan.Zero;
 
         public mainForm()
         {
@@ -239,14 +239,14 @@ namespace AutoRecorder
         public static void cut()
         {
             if (rID == 0 || debonceTrigger) return;
-            TimeSpan delta_start = TimeSpan.Parse("0");
-            TimeSpan delta_end = TimeSpan.Parse("0");
+            TimeSpan delta_start = TimeSpan.Zero;
+            TimeSpan delta_end = TimeSpan.Zero;
             if (manMode == false) 
             {
                 delta_start = TimeSpan.FromMilliseconds(Sett.getSettings.deltaIn);
                 delta_end = TimeSpan.FromMilliseconds(Sett.getSettings.deltaOut);
             }
-            if (cutNumber == 0) start = TimeSpan.Parse("0");
+            if (cutNumber == 0) start = TimeSpan.Zero;
             else start = next + delta_start;
             string duration = GetVideoDuration(Sett.getSettings.pathREC + "\\" + fileName);
             if (duration == null) return;
@@ -336,7 +336,7 @@ namespace AutoRecorder
                     TimeSpan delta;
                     // The short-circuit keeps totalSeconds from being indexed while scheduling is
                     // off; exceptions here are swallowed.
-                    if (!Sett.getSettings.schedulEnable || Sett.getSettings.time.Count == 0 || totalSeconds[index] == 86400) delta = TimeSpan.Parse("0");
+                    if (!Sett.getSettings.schedulEnable || Sett.getSettings.time.Count == 0 || totalSeconds[index] == 86400) delta = TimeSpan.Zero;
                     else
                     {
                         TimeSpan t2 = TimeSpan.Parse(Sett.getSettings.time[index]);
