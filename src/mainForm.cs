@@ -51,10 +51,7 @@ namespace AutoRecorder
             // size in bytes reaches the limit.
             if (Sett.getSettings.log_limit!=0 && File.Exists("logs.txt"))
             {
-                FileInfo fi = new FileInfo("logs.txt");
-                long size = fi.Length;
-
-                if (size >= Sett.getSettings.log_limit)
+                if (new FileInfo("logs.txt").Length >= Sett.getSettings.log_limit)
                 {
                     Log.clr();
                     Log.addSting("Логи были переполнены и очищены", 1);
@@ -160,8 +157,7 @@ namespace AutoRecorder
             }
             catch
             {
-                string str = "Не удалось определить длительность файла " + fileName + ".mp4";                
-                Log.addSting(str, 2);
+                Log.addSting("Не удалось определить длительность файла " + fileName + ".mp4", 2);
 
                 return null;
             }
@@ -191,8 +187,7 @@ namespace AutoRecorder
             }
             catch
             {
-                string str = "Не удалось запустить процесс ffmpeg64";
-                Log.addSting(str, 2);
+                Log.addSting("Не удалось запустить процесс ffmpeg64", 2);
             }
         }
         /// <summary>
@@ -201,8 +196,7 @@ namespace AutoRecorder
         Process IsRunning(int id)
         {
             if (id == 0) return null;
-            Process runningProcess = Process.GetProcesses().FirstOrDefault(pr => pr.Id == id);                
-            return runningProcess;                
+            return Process.GetProcesses().FirstOrDefault(pr => pr.Id == id);
         }
         void startREC()
         {
@@ -279,8 +273,7 @@ namespace AutoRecorder
 
         private void settButton_Click(object sender, EventArgs e)
         {
-            var newForm1 = new settForm();
-            newForm1.ShowDialog();
+            new settForm().ShowDialog();
         }
         private void checkSchedule()
         {

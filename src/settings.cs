@@ -62,8 +62,8 @@ namespace AutoRecorder
         "-s 1280x720 -g 30 -g 12 -mbd rd -trellis 1 -flags +mv0 -cmp 0 -subcmp 2 "+
         "-c:a aac -b:a 128K -ar 48000 -y";
 
-        public string pathREC = Application.StartupPath.ToString();
-        public string pathCUT = Application.StartupPath.ToString();
+        public string pathREC = Application.StartupPath;
+        public string pathCUT = Application.StartupPath;
 
         public double deltaIn = 750;
         public double deltaOut = 750;
